@@ -46,6 +46,10 @@ namespace Microsoft.SmallBasic.Library {
             get { return number; }
         }
 
+        internal int Rounded {
+            get { return (int)System.Math.Round(number); }
+        }
+
         public override string ToString() {
             return text ?? number.ToString();
         }
@@ -69,26 +73,26 @@ namespace Microsoft.SmallBasic.Library {
         internal static Window window;
 
         public static Primitive Width {
-            set { window.Run(() => window.ClientSize = new Size(Pixel(value), window.ClientSize.Height)); }
+            set { window.Run(() => window.ClientSize = new Size(value.Rounded, window.ClientSize.Height)); }
         }
 
         public static Primitive Height {
-            set { window.Run(() => window.ClientSize = new Size(window.ClientSize.Width, Pixel(value))); }
+            set { window.Run(() => window.ClientSize = new Size(window.ClientSize.Width, value.Rounded)); }
         }
 
         // The fill of the shapes that are added after it is set.
         public static Primitive BrushColor { get; set; }
 
         public static void DrawEllipse(Primitive x, Primitive y, Primitive width, Primitive height) {
-            window.Draw(g => g.DrawEllipse(Pens.Black, Pixel(x), Pixel(y), Pixel(width), Pixel(height)));
+            window.Run(() => {
+                using (Graphics g = Graphics.FromImage(window.Canvas)) {
+                    g.DrawEllipse(Pens.Black, x.Rounded, y.Rounded, width.Rounded, height.Rounded);
+                }
+            });
         }
 
         public static void SetPixel(Primitive x, Primitive y, Primitive color) {
-            window.Draw(g => window.Canvas.SetPixel(Pixel(x), Pixel(y), Color.FromName(color.ToString())));
-        }
-
-        internal static int Pixel(Primitive value) {
-            return (int)System.Math.Round(value.Number);
+            window.Run(() => window.Canvas.SetPixel(x.Rounded, y.Rounded, Color.FromName(color.ToString())));
         }
     }
 
@@ -97,17 +101,17 @@ namespace Microsoft.SmallBasic.Library {
             Shape shape = new Shape();
             shape.Name = "Ellipse" + (window.Shapes.Count + 1);
             shape.Color = Color.FromName(GraphicsWindow.BrushColor.ToString());
-            shape.Bounds = new Rectangle(0, 0, GraphicsWindow.Pixel(width), GraphicsWindow.Pixel(height));
+            shape.Bounds = new Rectangle(0, 0, width.Rounded, height.Rounded);
             window.Run(() => window.Shapes.Add(shape));
             return shape.Name;
         }
 
         public static void SetOpacity(Primitive name, Primitive level) {
-            window.Run(() => Find(name).Opacity = GraphicsWindow.Pixel(level));
+            window.Run(() => Find(name).Opacity = level.Rounded);
         }
 
         public static void Move(Primitive name, Primitive x, Primitive y) {
-            window.Run(() => Find(name).Bounds.Location = new Point(GraphicsWindow.Pixel(x), GraphicsWindow.Pixel(y)));
+            window.Run(() => Find(name).Bounds.Location = new Point(x.Rounded, y.Rounded));
         }
 
         private static Shape Find(Primitive name) {
@@ -121,7 +125,7 @@ namespace Microsoft.SmallBasic.Library {
 
     public static class Program {
         public static void Delay(Primitive milliseconds) {
-            Thread.Sleep(GraphicsWindow.Pixel(milliseconds));
+            Thread.Sleep(milliseconds.Rounded);
         }
     }
 
@@ -156,14 +160,6 @@ namespace Microsoft.SmallBasic.Library {
             Invoke((MethodInvoker)delegate {
                 change();
                 Invalidate();
-            });
-        }
-
-        public void Draw(System.Action<Graphics> draw) {
-            Run(() => {
-                using (Graphics g = Graphics.FromImage(Canvas)) {
-                    draw(g);
-                }
             });
         }
 
