@@ -99,27 +99,23 @@ namespace Microsoft.SmallBasic.Library {
     public static class Shapes {
         public static Primitive AddEllipse(Primitive width, Primitive height) {
             Shape shape = new Shape();
-            shape.Name = "Ellipse" + (window.Shapes.Count + 1);
+            shape.Name = "Ellipse" + (GraphicsWindow.window.Shapes.Count + 1);
             shape.Color = Color.FromName(GraphicsWindow.BrushColor.ToString());
             shape.Bounds = new Rectangle(0, 0, width.Rounded, height.Rounded);
-            window.Run(() => window.Shapes.Add(shape));
+            GraphicsWindow.window.Run(() => GraphicsWindow.window.Shapes.Add(shape));
             return shape.Name;
         }
 
         public static void SetOpacity(Primitive name, Primitive level) {
-            window.Run(() => Find(name).Opacity = level.Rounded);
+            GraphicsWindow.window.Run(() => Find(name).Opacity = level.Rounded);
         }
 
         public static void Move(Primitive name, Primitive x, Primitive y) {
-            window.Run(() => Find(name).Bounds.Location = new Point(x.Rounded, y.Rounded));
+            GraphicsWindow.window.Run(() => Find(name).Bounds.Location = new Point(x.Rounded, y.Rounded));
         }
 
         private static Shape Find(Primitive name) {
-            return window.Shapes.Find(shape => shape.Name == name.ToString());
-        }
-
-        private static Window window {
-            get { return GraphicsWindow.window; }
+            return GraphicsWindow.window.Shapes.Find(shape => shape.Name == name.ToString());
         }
     }
 
