@@ -29,8 +29,9 @@ internal static class ProgramTest {
         bool ok = false;
         while (!ok && DateTime.Now < end) {
             Thread.Sleep(20);
-            Bitmap shown = Shown();
-            ok = shown != null && seen(shown);
+            using (Bitmap shown = Shown()) {
+                ok = shown != null && seen(shown);
+            }
         }
         if (ok) {
             passed++;
