@@ -40,16 +40,15 @@ internal sealed class _SmallBasicProgram {
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawEllipse(xo - r1, yo - r1, (Microsoft.SmallBasic.Library.Primitive)2d * r1, (Microsoft.SmallBasic.Library.Primitive)2d * r1);
         u = (Microsoft.SmallBasic.Library.Primitive)0d;
         while (true) {
-            Microsoft.SmallBasic.Library.Primitive loopValue = u;
             Microsoft.SmallBasic.Library.Primitive loopEnd = (Microsoft.SmallBasic.Library.Primitive)50d * pi;
             // The step is always positive, so only the upper-bound test below ever ends the loop.
             // The loop runs while u is at most 50π, which is 100000 steps of π/2000, or 25 turns
             // around the fixed circle.
-            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((pi / (Microsoft.SmallBasic.Library.Primitive)2000d < (Microsoft.SmallBasic.Library.Primitive)0d))) {
-                if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((loopValue >= loopEnd))) {
+            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(pi / (Microsoft.SmallBasic.Library.Primitive)2000d < (Microsoft.SmallBasic.Library.Primitive)0d)) {
+                if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(u >= loopEnd)) {
                     break;
                 }
-            } else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((loopValue <= loopEnd))) {
+            } else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(u <= loopEnd)) {
                 break;
             }
             // The outer circle's centre stays at r1 + r2 = 120 from (xo, yo), so it always touches
